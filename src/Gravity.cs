@@ -26,8 +26,8 @@ public class Gravity : MonoBehaviour {
 
 	public virtual void Update () 
 	{
-		// Acts only while the menu has gravityClicked set.
-		if(menuOptionsScript.gravityClicked == true)
+		// Acts only while the ship has SGN on board.
+		if((shipScript && shipScript.haveSgn) || (shipScript2 && shipScript2.haveSgn))
 		{
 			int i = 0;
 			while (i < Input.touchCount) {
@@ -35,6 +35,7 @@ public class Gravity : MonoBehaviour {
 				// Began fires once per tap, so each tap flips gravity once instead of every frame.
 				if (t.phase == TouchPhase.Began && guiTexture.HitTest(t.position)) 
 				{
+				menuOptionsScript.gravityClicked = true;
 				// Whichever lander exists decides which controller is toggled; clearing
 				// gravityClicked first keeps the second branch from flipping it back.
 				if(GameObject.Find("Lander3 NEW"))

@@ -544,7 +544,7 @@ public class InGameGUIClassic : MonoBehaviour
             audio.clip = audioWin;
             audio.Play();
 
-            PlayerPrefs.SetInt("playerLevelImpossible", Application.loadedLevel + 1);
+            PlayerPrefs.SetInt("playerLevelImpossibleClassic", Application.loadedLevel + 1);
             if (PlayerPrefs.HasKey("playerTotalScoreImpossible"))
             {
                 PlayerPrefs.SetInt("playerTotalScoreImpossible", PlayerPrefs.GetInt("playerTotalScoreImpossible") + levelScore);

@@ -428,7 +428,7 @@ public class MainMenuGUI: MonoBehaviour
 					{
 				Debug.Log("In Classic Impossible!");
 						PlayerPrefs.SetInt("inImpossibleClassic", 1);
-	  Application.LoadLevel(PlayerPrefs.GetInt("playerLevelImpossible"));					
+	  Application.LoadLevel(PlayerPrefs.GetInt("playerLevelImpossibleClassic"));					
 			print("Continue game :*");
 					}
 				}  

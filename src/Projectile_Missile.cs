@@ -48,7 +48,7 @@ public class Projectile_Missile : MonoBehaviour
 	}
 	 
 
-	public virtual void OnColliderEnter(Collision other)
+	public virtual void OnCollisionEnter(Collision other)
 	{
 		if (other.gameObject.tag == "Player" || other.gameObject.tag == "ShipLoaded" || other.gameObject.tag == "GunTurret")
 		{
