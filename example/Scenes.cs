@@ -60,7 +60,7 @@ public static class Scenes
 
     static ParticleEmitter Emitter(string name, Transform parent, bool emit = false)
     {
-        ParticleEmitter e = Add<ParticleEmitter>(Make(name, parent));
+        ParticleEmitter e = Add<ParticleEmitter>(Make(name, parent, "Untagged", parent.position.x, parent.position.y));
         e.emit = emit;
         return e;
     }

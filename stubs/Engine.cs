@@ -1,7 +1,7 @@
 // Stand-in for the Unity 4 player loop, not part of Unity's API: the host (the example) registers a
 // builder for the scenes, starts contacts between objects, and steps frames. A frame is one physics
 // step of 0.02 s (FixedUpdate, then the contacts' Enter, Stay and Exit; none while timeScale is 0),
-// then Update, coroutines, OnGUI, the sounds' clocks, destroys and a pending level load.
+// then Update, coroutines, OnGUI, destroys and a pending level load. Sounds keep unscaled time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,7 +42,7 @@ namespace UnityEngine
         {
             objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); contacts.Clear();
             pendingLevel = null; frame = 0; Time.timeScale = 1; Application.quit = false;
-            Input.touches.Clear(); GUI.click = null; GUI.drawn.Clear(); Debug.lines.Clear(); errors.Clear();
+            Input.Reset(); GUI.click = null; GUI.drawn.Clear(); Debug.lines.Clear(); errors.Clear();
         }
 
         /// <summary>Makes a template of the object: it neither runs nor is found, but can be instantiated.</summary>
@@ -112,6 +112,12 @@ namespace UnityEngine
         public static void Step()
         {
             Input.BeginFrame();
+            foreach (AudioSource s in Live().SelectMany(g => g.components).OfType<AudioSource>())
+            {
+                s.time += fixedDeltaTime;
+                if (s.playing && (s.clip == null || s.time >= s.clip.length)) s.playing = false;
+                if (s.oneShot != null && (s.oneShotTime += fixedDeltaTime) >= s.oneShot.length) s.oneShot = null;
+            }
             foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) { b.started = true; Send(b, "Start"); }
             if (Time.timeScale > 0)
             {
@@ -126,12 +132,6 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours(true)) Send(b, "OnGUI");
             GUI.drawn.Clear(); GUI.drawn.AddRange(GUI.drawing);
             GUI.click = null;
-            foreach (AudioSource s in Live().SelectMany(g => g.components).OfType<AudioSource>())
-            {
-                s.time += fixedDeltaTime;
-                if (s.playing && (s.clip == null || s.time >= s.clip.length)) s.playing = false;
-                if (s.oneShot != null && (s.oneShotTime += fixedDeltaTime) >= s.oneShot.length) s.oneShot = null;
-            }
             Input.EndFrame();
             DestroyQueued();
             if (pendingLevel is int level)
@@ -158,13 +158,15 @@ namespace UnityEngine
         static bool Resting(GameObject g) =>
             contacts.Any(c => !c.trigger && c.entered && !c.ending && (c.a.transform.root == g.transform.root || c.b.transform.root == g.transform.root));
 
-        /// <summary>Gravity pulls a body that is neither kinematic nor without gravity nor resting on a collision; each step moves it.</summary>
+        /// <summary>Gravity pulls a body that is neither kinematic nor without gravity; each step moves it.
+        /// A body in collision contact rests until the contact ends.</summary>
         static void MoveBodies()
         {
             foreach (Rigidbody r in Live().SelectMany(g => g.components).OfType<Rigidbody>().ToList())
             {
                 if (r.isKinematic) continue;
-                if (r.useGravity && !Resting(r.gameObject)) r.velocity += new Vector3(0, gravity * Time.deltaTime, 0);
+                if (Resting(r.gameObject)) { r.velocity = Vector3.zero; continue; }
+                if (r.useGravity) r.velocity += new Vector3(0, gravity * Time.deltaTime, 0);
                 r.transform.position += r.velocity * Time.deltaTime;
             }
         }
@@ -193,8 +195,6 @@ namespace UnityEngine
                     Vector3 va = c.a.rigidbody?.velocity ?? Vector3.zero, vb = c.b.rigidbody?.velocity ?? Vector3.zero;
                     Vector3 point = (c.a.transform.position + c.b.transform.position) / 2;
                     Vector3 normal = (c.a.transform.position - c.b.transform.position).normalized;
-                    if (!c.entered)
-                        foreach (Rigidbody r in new[] { c.a.rigidbody, c.b.rigidbody }) if (r != null && !r.isKinematic) r.velocity = Vector3.zero;
                     SendAll(c.a, message, new Collision { gameObject = c.b, relativeVelocity = va - vb, contacts = new[] { new ContactPoint { point = point, normal = normal } } });
                     SendAll(c.b, message, new Collision { gameObject = c.a, relativeVelocity = vb - va, contacts = new[] { new ContactPoint { point = point, normal = -normal } } });
                 }

@@ -131,6 +131,13 @@ namespace UnityEngine
         }
         public static void HostAxis(string name, float value) => axes[name] = value;
 
+        internal static void Reset()
+        {
+            foreach (var set in new[] { held, down, up, nextDown, nextUp, taps }) set.Clear();
+            axes.Clear();
+            touches.Clear();
+        }
+
         internal static void BeginFrame()
         {
             down.Clear(); down.UnionWith(nextDown); nextDown.Clear();
