@@ -158,6 +158,8 @@ public class Host
             text.Append(t.name == "Fuel" || t.name == "Neutralizer" ? $"  meter {t.name}: {t.pixelInset.width:F0} px\n" : $"  touch control {t.name}\n");
         foreach (AudioSource s in parts.OfType<AudioSource>().Where(s => s.isPlaying))
             text.Append($"  playing {s.clip.name} on {s.name} (volume {s.volume})\n");
+        foreach (AudioSource s in parts.OfType<AudioSource>().Where(s => s.oneShot != null))
+            text.Append($"  playing {s.oneShot.name} once on {s.name}\n");
         string last = null;
         int repeats = 0;
         foreach (string line in Debug.lines.Append(null))

@@ -354,7 +354,7 @@ public static class Scenes
         torch.batteryPercentage = Text("Battery", "100 %");
         torch.myGUI = new GUISkin();
 
-        if (!cargo) Add<ShipImpactDetector>(Make("Impact Detector", null, "Untagged", 0, -5));
+        if (!cargo) Add<ShipImpactDetector>(Make("Impact Detector", null, "Untagged", 0, -5)).hitMagnitude = 1;
         Add<TimedTextHider>(Text("Level Tip", "Land softly on every pad").gameObject);
     }
 }

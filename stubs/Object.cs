@@ -37,6 +37,7 @@ namespace UnityEngine
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>();
             GameObject clone = CloneTree(source, null, map);
+            clone.name += "(Clone)";
             foreach (var pair in map)
                 if (pair.Key is Component c)
                     foreach (FieldInfo f in Engine.Fields(c.GetType()))

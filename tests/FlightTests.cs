@@ -77,7 +77,7 @@ public class FlightTests
         using var play = new Play().Level();
         play.Do("axis Vertical 0", "wait 0.5", "collide ship, Landing Pad 1", "step");
         Assert.Null(Play.Ship);
-        Assert.NotNull(Play.Object("Explosion"));
+        Assert.NotNull(Play.Object("Explosion(Clone)"));
         play.Do("wait 1.9");
         Assert.DoesNotContain("[Retry]", play.Screen);
         play.Do("wait 0.2");
