@@ -33,7 +33,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
     }
 
     public struct ContactPoint
@@ -47,8 +46,6 @@ namespace UnityEngine
         public Vector3 relativeVelocity;
         public ContactPoint[] contacts;
         public Transform transform => gameObject.transform;
-        public Rigidbody rigidbody => gameObject.rigidbody;
-        public Collider collider => gameObject.collider;
     }
 
     public static class Physics

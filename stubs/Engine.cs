@@ -25,8 +25,6 @@ namespace UnityEngine
 
         /// <summary>Builds scene index N in code: its name, and the objects it holds.</summary>
         public static Func<int, string> sceneBuilder;
-        /// <summary>Exceptions the scripts threw, logged as Unity does; the host may also collect them.</summary>
-        public static readonly List<Exception> errors = new List<Exception>();
 
         class Contact
         {
@@ -42,7 +40,7 @@ namespace UnityEngine
         {
             objects.Clear(); destroyQueue.Clear(); coroutines.Clear(); contacts.Clear();
             pendingLevel = null; frame = 0; Time.timeScale = 1; Application.quit = false;
-            Input.Reset(); GUI.click = null; GUI.drawn.Clear(); Debug.lines.Clear(); errors.Clear();
+            Input.Reset(); GUI.click = null; GUI.drawn.Clear(); Debug.lines.Clear();
         }
 
         /// <summary>Makes a template of the object: it neither runs nor is found, but can be instantiated.</summary>
@@ -105,9 +103,6 @@ namespace UnityEngine
         {
             foreach (Contact c in contacts.Where(c => (c.a == a && c.b == b) || (c.a == b && c.b == a))) c.ending = true;
         }
-
-        public static bool Touching(GameObject a, GameObject b) =>
-            contacts.Any(c => !c.ending && ((c.a == a && c.b == b) || (c.a == b && c.b == a)));
 
         public static void Step()
         {
@@ -233,11 +228,8 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Fail(e.InnerException); }
         }
 
-        static void Fail(Exception e)
-        {
-            errors.Add(e);
-            Debug.Log(e.GetType().Name + ": " + e.Message);
-        }
+        /// <summary>Logged as Unity logs a script's exception; the frame goes on.</summary>
+        static void Fail(Exception e) => Debug.Log(e.GetType().Name + ": " + e.Message);
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {

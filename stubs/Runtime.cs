@@ -33,7 +33,6 @@ namespace UnityEngine
         static System.Random generator = new System.Random(1);
         /// <summary>The maximum is excluded.</summary>
         public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
-        public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
     }
 
     /// <summary>Kept in a file of key=value lines (path), so that progress outlives a run.</summary>
@@ -107,7 +106,6 @@ namespace UnityEngine
 
         static string Key(KeyCode key) => key.ToString().ToLowerInvariant();
 
-        public static bool GetKey(string name) => held.Contains(name);
         public static bool GetKeyDown(string name) => down.Contains(name);
         public static bool GetKeyDown(KeyCode key) => down.Contains(Key(key));
         public static bool GetKeyUp(string name) => up.Contains(name);
