@@ -246,7 +246,7 @@ public static class Scenes
     }
 
     /// <summary>A chaser drone: kinematic until the ship comes into range, with its trigger child and blinking light.</summary>
-    static GameObject Drone<TDrone, TTrigger>(string name, float x, float y, bool prefab = false)
+    static GameObject Drone<TDrone, TTrigger>(string name, float x, float y)
         where TDrone : Component where TTrigger : Component
     {
         GameObject drone = Make(name, null, "Enemy", x, y);

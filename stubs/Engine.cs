@@ -32,8 +32,8 @@ namespace UnityEngine
             public bool trigger, entered, ending;
         }
 
-        /// <summary>The scene's objects, in the order they were made; prefabs and destroyed ones left out.</summary>
-        public static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && !g.prefab);
+        /// <summary>The scene's objects, in the order they were made; prefabs are never among them.</summary>
+        public static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed);
 
         /// <summary>Drops every object, contact and coroutine, for a fresh start.</summary>
         public static void Reset()
