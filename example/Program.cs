@@ -41,7 +41,7 @@ public class Host
     public bool Ended => Application.quit;
 
     static GameObject Find(string name) => name == "ship"
-        ? GameObject.FindWithTag("Player") ?? GameObject.FindWithTag("ShipLoaded")
+        ? GameObject.Find("Lander3 NEW") ?? GameObject.Find("Lander3 NEW Cargo")
         : GameObject.Find(name);
 
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);

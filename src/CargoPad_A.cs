@@ -19,7 +19,8 @@ public class CargoPad_A : MonoBehaviour {
 	
 	public virtual void OnCollisionEnter(Collision cargoLoad) 
 	{
-		// Loads only for an object tagged "Player"; this pad's own tag changes after activation.
+		// Loads only for an object tagged "Player"; activation retags the ship, so a later landing
+		// only logs.
 		if(cargoLoad.gameObject.tag == "Player")
 		{
 			Activate();
@@ -34,9 +35,10 @@ public class CargoPad_A : MonoBehaviour {
 	public virtual void Activate() 
 	{
 		audio.Play();
-		// Retagging marks the pad as used; the B pad looks for "CargoPad_A_Loaded" on whatever
-		// lands on it.
+		// Retagging marks the pad as used and the ship as loaded; the B pad looks for
+		// "CargoPad_A_Loaded" on whatever lands on it.
 		tag = "CargoPad_A_Loaded";
+		ship.tag = "CargoPad_A_Loaded";
 		renderer.material = onMaterial;
 		stationLight.color = onColor;
 		GUI.LZActivated();

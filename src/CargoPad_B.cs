@@ -33,8 +33,9 @@ public class CargoPad_B : MonoBehaviour {
 	public virtual void Activate() 
 	{
 		audio.Play();
-		// Retagging marks this pad as done.
+		// Retagging marks this pad and the unloaded ship as done.
 		tag = "CargoPad_B_Unloaded";
+		ship.tag = "CargoPad_B_Unloaded";
 		renderer.material = onMaterial;
 		stationLight.color = onColor;
 		GUI.LZActivated();

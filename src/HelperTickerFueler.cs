@@ -39,8 +39,9 @@ public class HelperTickerFueler : MonoBehaviour {
 		
 if (GameObject.Find("Lander3 NEW"))
 	{
-	// Stops refuelling as soon as the ship reaches 100, even while it is still inside the zone.
-	if (shipScript.fuelAmount >= 100)
+	// Stops refuelling as soon as the ship reaches 100 or the drone runs dry, even while the ship
+	// is still inside the zone.
+	if (shipScript.fuelAmount >= 100 || !helperScript.haveFuel)
 	{
 		shipScript.fueling = false;
 		needsFuel = false;
@@ -48,7 +49,7 @@ if (GameObject.Find("Lander3 NEW"))
 }
 if (GameObject.Find("Lander3 NEW Cargo"))
 	{
-	if (shipScript2.fuelAmount >= 100)
+	if (shipScript2.fuelAmount >= 100 || !helperScript.haveFuel)
 	{
 		shipScript2.fueling = false;
 		needsFuel = false;

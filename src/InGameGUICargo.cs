@@ -139,16 +139,15 @@ public class InGameGUICargo : MonoBehaviour
 			OutOfTime();
 		}
 		
-		if (Input.GetKeyDown("p"))
+		if (Input.GetKeyDown("p") && guiMode == ("InGame"))
 		{
-			// Pressing "p" pauses from any mode, including Win and Lose, and replaces that menu
-			// with the pause menu.
+			// Pressing "p" pauses only from the InGame mode, so the win and lose menus stay.
 			Time.timeScale = 0;
 			guiMode = "Paused";
 			Debug.Log("Paused!");
 		}
 		
-		// Unlike "p", Escape only pauses from the InGame mode, so pressing it on the win or lose
+		// Like "p", Escape only pauses from the InGame mode, so pressing it on the win or lose
 		// menu does not switch to the pause menu.
 		if(Input.GetKeyDown("escape") && guiMode == ("InGame"))
 		{
@@ -167,9 +166,9 @@ public class InGameGUICargo : MonoBehaviour
 			fps.guiText.enabled = (true);
 
 		hullIntegrity.text = ("Hull Integrity: " + shipScript.hitMagnitude);
-		// A hit magnitude of exactly 1 shows the weakened notice and hides the boost notice. The
-		// next branch tests the same condition and so can only run when this one does not.
-		if(shipScript.hitMagnitude == 1)
+		// A hit magnitude of exactly 1 shows the weakened notice and hides the boost notice; while
+		// the boost notice shows, the next branch also ends the boost.
+		if(shipScript.hitMagnitude == 1 && hullIntegrityBoost.enabled == (false))
 		{
 			hullIntegrityWeakened.enabled = (true);
 			hullIntegrityBoost.enabled = (false);
@@ -199,8 +198,8 @@ public class InGameGUICargo : MonoBehaviour
 		else if(shipScript.detected == (false))
 			detected.enabled = (false);
 		
-		// The boost countdown runs only while the weakened notice is hidden, so a weakened hull
-		// stops the timer at its current value rather than ending the boost.
+		// The boost countdown runs only while the weakened notice is hidden; a weakened hull has
+		// already ended the boost above.
 		if(shipScript.hullIntegrityBoost == (true) && hullIntegrityWeakened.enabled != (true))
 		{
 			// hullTimer and fuelTimer are never set in this class; the boost lasts only as long as

@@ -180,8 +180,8 @@ public class InGameGUIClassic : MonoBehaviour
             OutOfTime();
         }
 
-        // "p" pauses from any mode, while escape only pauses from "InGame".
-        if (Input.GetKeyDown("p"))
+        // "p" and escape pause only from "InGame".
+        if (Input.GetKeyDown("p") && (guiMode == "InGame"))
         {
             Time.timeScale = 0;
             guiMode = "Paused";
@@ -210,9 +210,9 @@ public class InGameGUIClassic : MonoBehaviour
 
         hullIntegrity.text = RuntimeServices.op_Addition("Hull Integrity: ", shipScript.hitMagnitude);
 
-        // At exactly 1 the weakened warning replaces the boost text. Above 1 the warning is
-        // hidden, and below 1 neither text is touched.
-        if (shipScript.hitMagnitude == 1)
+        // At exactly 1 the weakened warning replaces the boost text and ends a running boost.
+        // Above 1 the warning is hidden, and below 1 neither text is touched.
+        if (shipScript.hitMagnitude == 1 && !((GUIText)hullIntegrityBoost).enabled)
         {
             ((GUIText)hullIntegrityWeakened).enabled = true;
             ((GUIText)hullIntegrityBoost).enabled = false;

@@ -88,7 +88,7 @@ public class LanderCollisionTips : MonoBehaviour
 		else
 			if (Input.GetAxis("Vertical") == 0 || Input.GetAxis("Trigger") == 0 || 
 			    menuOptionsScript.upClicked || menuOptionsScript.activateClicked)
-			if (coll.gameObject.tag != "Player" || coll.gameObject.tag != "ShipLoaded")
+			if (coll.gameObject.tag == "Player" || coll.gameObject.tag == "ShipLoaded")
 		{
 			rigidbody.mass = 100000;
 			if (GameObject.Find("Lander3 NEW"))
@@ -102,7 +102,8 @@ public class LanderCollisionTips : MonoBehaviour
 			}
 		}
 		
-		// Same test for the top thruster, used when pushing up from below.
+		// Same test for the top thruster, used when pushing up from below. Its release leaves the
+		// mass alone while the down/activate touch push above holds it.
 		if (((Input.GetAxis("Vertical") != 0 && Input.GetAxis("Trigger") > 0) || 
 		    (menuOptionsScript.upClicked && menuOptionsScript.activateClicked))
 		    && (coll.gameObject.tag == "Player" || coll.gameObject.tag == "ShipLoaded"))
@@ -121,7 +122,7 @@ public class LanderCollisionTips : MonoBehaviour
 		else
 			if (Input.GetAxis("Vertical") == 0 || Input.GetAxis("Trigger") == 0 || 
 			    menuOptionsScript.upClicked || menuOptionsScript.activateClicked)
-			if (coll.gameObject.tag != "Player" || coll.gameObject.tag != "ShipLoaded")
+			if ((coll.gameObject.tag == "Player" || coll.gameObject.tag == "ShipLoaded") && !(menuOptionsScript.downClicked && menuOptionsScript.activateClicked))
 		{
 			rigidbody.mass = 100000;
 			if (GameObject.Find("Lander3 NEW"))

@@ -35,6 +35,8 @@ public class LaserTrigger : MonoBehaviour
 
     public List<Transform> myList;
 
+    public int objectsInside;
+
     public LaserTrigger()
     {
 		objectName = "Laser";
@@ -61,6 +63,7 @@ public class LaserTrigger : MonoBehaviour
     {
         if (lasers.gameObject.tag == "Player" || lasers.gameObject.tag == "ShipLoaded" || lasers.gameObject.tag == "Pickup")
         {
+                objectsInside++;
                 canTrigger = true;
                 triggerLight.color = onColor;
         }
@@ -69,7 +72,8 @@ public class LaserTrigger : MonoBehaviour
 
     public virtual void OnTriggerExit(Collider lasers)
     {
-        if (lasers.gameObject.tag == "Player" || lasers.gameObject.tag == "ShipLoaded" || lasers.gameObject.tag == "Pickup")
+        // Disarms only when the last qualifying object has left.
+        if ((lasers.gameObject.tag == "Player" || lasers.gameObject.tag == "ShipLoaded" || lasers.gameObject.tag == "Pickup") && --objectsInside == 0)
         {
                 canTrigger = false;
                 triggerLight.color = offColor;

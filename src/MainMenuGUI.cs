@@ -548,6 +548,11 @@ public class MainMenuGUI: MonoBehaviour
 			 	// Removes every key, including unlocks, scores, saves, mute and fps. After this
 			 	// the extra modes show Locked and Continue is hidden.
 			 	PlayerPrefs.DeleteAll();				
+			 	// The toggles and their labels follow the cleared keys.
+			 	menuOptionsScript.muteToggle = false;
+			 	menuOptionsScript.fps = false;
+			 	muteButtonText = "Mute Music";
+			 	fpsButtonText = "Show FPS";
 						 	guiMode = "Menu";
 						}
 						if(GUI.Button (new Rect(Screen.width/2 - (btnWidth/2 - 150), Screen.height/2 + 10,70,40), "No"))

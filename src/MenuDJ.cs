@@ -41,5 +41,6 @@ public class MenuDJ : MonoBehaviour
     public virtual void StopPlaying()
     {
         audio.Stop();
+        enabled = false;
     }
 }

@@ -89,9 +89,9 @@ public class PlayerControllerCargo : MonoBehaviour
             }
             GUI.UpdateAdrenalineMeter(sgnAmount);
         }
-        // Once the sgn meter is empty, gravity is forced back on every frame, so the ship cannot
-        // stay in anti-gravity mode without sgn.
-        if (haveSgn != active)
+        // Once the sgn meter is empty, gravity is forced back on, so the ship cannot stay in
+        // anti-gravity mode without sgn; a freeze's own pause of gravity is left alone.
+        if (haveSgn != active && !gravity)
         {
             TurnGravityOn();
         }
@@ -227,6 +227,7 @@ public class PlayerControllerCargo : MonoBehaviour
             hitInfo.gameObject.tag != "Helper")
         {
             Explode();
+            return;
         }
         else if (hitInfo.gameObject.tag == "LandingPad")
         {
@@ -338,7 +339,7 @@ public class PlayerControllerCargo : MonoBehaviour
     public virtual void BoomerUnfreeze()
     {
         shipCanMove = true;
-        rigidbody.useGravity = true;
+        rigidbody.useGravity = gravity;
     }
 
     public virtual void BoomerSlow()
@@ -363,7 +364,6 @@ public class PlayerControllerCargo : MonoBehaviour
     public virtual void BoomerDrain()
     {
         draining = true;
-        BoomerNotDraining();
     }
 
     public virtual void BoomerNotDraining()
@@ -374,7 +374,6 @@ public class PlayerControllerCargo : MonoBehaviour
     public virtual void HelperFuel()
     {
         fueling = true;
-        HelperNotFueling();
     }
 
     public virtual void HelperNotFueling()

@@ -116,8 +116,9 @@ public class PlayerControllerClassic : MonoBehaviour
 			}
 			GUI.UpdateAdrenalineMeter(sgnAmount);
 		}
-		// Runs every frame without SGN, so gravity can never stay off once sgnAmount hits zero.
-		if (haveSgn != isTrue)
+		// Runs without SGN while gravity is off, so gravity can never stay off once sgnAmount hits
+		// zero; a freeze's own pause of gravity is left alone.
+		if (haveSgn != isTrue && !gravity)
 		{
 			TurnGravityOn();
 		}
@@ -267,6 +268,7 @@ public class PlayerControllerClassic : MonoBehaviour
 		if ((hitInfo.relativeVelocity.magnitude >= hitMagnitude) && hitInfo.gameObject.tag != "Enemy" && hitInfo.gameObject.tag != "Helper")
 		{
 			Explode();
+			return;
 		}
 		else
 		{
@@ -277,7 +279,7 @@ public class PlayerControllerClassic : MonoBehaviour
 				gray.Activate();
 			}
 		}
-		// Lasers and bullets destroy the ship at any speed.
+		// Lasers and bullets destroy the ship at any lower speed too.
 		if (hitInfo.gameObject.tag == "Lasers" || hitInfo.gameObject.tag == "Bullet")
 		{
 			Explode();
@@ -364,7 +366,8 @@ public class PlayerControllerClassic : MonoBehaviour
 	
 	public virtual void BoomerFreeze()
 	{
-		// Gravity is off during the 2 second freeze, then both are restored.
+		// Gravity is off during the 2 second freeze, then both are restored (gravity as the SGN
+		// toggle left it).
 		shipCanMove = false;
 		rigidbody.useGravity = false;
 		StartCoroutine_Auto(BoomerFrozen());
@@ -379,7 +382,7 @@ public class PlayerControllerClassic : MonoBehaviour
 	public virtual void BoomerUnfreeze()
 	{
 		shipCanMove = true;
-		rigidbody.useGravity = true;
+		rigidbody.useGravity = gravity;
 	}
 	
 	public virtual void BoomerSlow()
@@ -403,7 +406,6 @@ public class PlayerControllerClassic : MonoBehaviour
 	public virtual void BoomerDrain()
 	{
 		draining = true;
-		BoomerNotDraining();
 	}
 	
 	public virtual void BoomerNotDraining()
@@ -414,7 +416,6 @@ public class PlayerControllerClassic : MonoBehaviour
 	public virtual void HelperFuel()
 	{
 		fueling = true;
-		HelperNotFueling();
 	}
 	
 	public virtual void HelperNotFueling()

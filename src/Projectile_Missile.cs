@@ -35,6 +35,7 @@ public class Projectile_Missile : MonoBehaviour
 		if (myDist >= myRange)
 		{
 			Explode();
+			return;
 		}
 		
 		if (myTarget)

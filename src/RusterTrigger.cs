@@ -22,7 +22,8 @@ public class RusterTrigger : MonoBehaviour {
 	void OnTriggerEnter (Collider tick){
 		if((tick.gameObject.tag == "Player") || (tick.gameObject.tag == "ShipLoaded")){
 			inTrigger = true;
-			StartCoroutine(Tick());
+			// Re-entering while the light ticks joins the running countdown.
+			if(!lightScript.ticking) StartCoroutine(Tick());
 		}
 	}
 	void OnTriggerExit (Collider tick){

@@ -147,8 +147,21 @@ public class FlightTests
         Assert.Contains("\"Being Fueled\"", screen);
         play.Do("trigger ship, Ruster Trigger", "wait 2.1");
         screen = play.Screen;
+        Assert.False(Cargo.hullIntegrityBoost);
         Assert.Contains("\"Hull Integrity Weakened!\"", screen);
         Assert.DoesNotContain("Hull Integrity Boost:", screen);
+    }
+
+    [Theory]
+    [InlineData("Classic Lander")]
+    [InlineData("Cargo Lander")]
+    public void TheShipsDrainAndRefuelMessagesLastUntilUndone(string mode)
+    {
+        using var play = new Play().Level(mode);
+        play.Do("axis Vertical 0", "send ship, BoomerDrain", "wait 1");
+        Assert.Contains("\"90%\"", play.Screen);
+        play.Do("send ship, BoomerNotDraining", "send ship, HelperFuel", "wait 1");
+        Assert.Contains("\"95%\"", play.Screen);
     }
 
     [Fact]
@@ -180,14 +193,15 @@ public class FlightTests
         play.Do("collide ship, Pad A", "step");
         Assert.True(Cargo.cargoLoaded);
         Assert.Equal("CargoPad_A_Loaded", Play.Object("Pad A").tag);
+        Assert.Equal("CargoPad_A_Loaded", Play.Ship.tag);
         Assert.Equal(Color.green, Play.Get<Light>("Pad A").color);
         Assert.Equal("Pad On", Play.Get<Renderer>("Pad A").material.name);
+        play.Do("uncollide ship, Pad A", "collide ship, Pad A", "step");
+        Assert.DoesNotContain("[Next Level]", play.Screen);
         play.Do("collide ship, Pad B", "step");
-        Assert.True(Cargo.cargoLoaded);
-        play.Do("collide Pad A, Pad B", "step");
         Assert.False(Cargo.cargoLoaded);
         Assert.Equal("CargoPad_B_Unloaded", Play.Object("Pad B").tag);
-        Assert.Contains("[Next Level]", play.Screen);
+        Assert.Contains("\"total score - 1000\"", play.Screen);
     }
 
     [Fact]
@@ -266,7 +280,7 @@ public class FlightTests
     public void ATimedWinAddsTenPointsForEachSecondLeftUnderTheTimedKeys()
     {
         using var play = new Play(false, ("cargoMode", 1)).Level("Cargo Timed");
-        play.Do("wait 9.98", "collide ship, Pad A", "step", "collide Pad A, Pad B", "step");
+        play.Do("wait 9.98", "collide ship, Pad A", "step", "collide ship, Pad B", "step");
         Assert.Equal(34, PlayerPrefs.GetInt("playerLevelTimedCargo"));
         Assert.InRange(PlayerPrefs.GetInt("playerTotalScoreTimedCargo"), 1190, 1210);
         Assert.Equal(1, PlayerPrefs.GetInt("scoreIsNotZeroTimedCargo"));

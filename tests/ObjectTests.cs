@@ -146,11 +146,24 @@ public class ObjectTests
         Rigidbody spent = Play.Object("Freezer").rigidbody;
         Assert.True(spent.useGravity && !spent.isKinematic);
         Assert.False(Play.Object("Freezer Trigger").collider.enabled);
-        play.Do("wait 2.1");
+        play.Do("wait 1");
+        Assert.False(Play.Ship.rigidbody.useGravity);
+        play.Do("wait 1.1");
         Assert.True(Ship.shipCanMove);
         Assert.True(Play.Ship.rigidbody.useGravity);
         play.Do("wait 8");
         Assert.Equal(1, Play.Ship.rigidbody.mass);
+    }
+
+    [Fact]
+    public void ReenteringAMineDuringItsCountdownStartsNoSecondOne()
+    {
+        using var play = new Play().Level();
+        foreach (string mine in new[] { "Freezer", "Ruster", "Slower" })
+            play.Do("trigger ship, " + mine + " Trigger", "wait 1", "untrigger ship, " + mine + " Trigger", "step", "trigger ship, " + mine + " Trigger");
+        play.Do("wait 3");
+        Assert.Contains("\"score - 150\"", play.Screen);
+        Assert.Equal(3, Count("Explosion(Clone)"));
     }
 
     [Fact]
@@ -246,6 +259,7 @@ public class ObjectTests
         play.Do("wait 1", "trigger ship, Fuel Drone", "trigger ship, Fuel Zone", "wait 1");
         HelperFueler drone = Play.Get<HelperFueler>("Fuel Drone");
         Assert.False(drone.haveFuel);
+        Assert.False(Ship.fueling);
         Assert.False(Play.Get<HelperLight>("Fuel Light").Light);
         float height = At("Fuel Drone").y;
         play.Do("wait 0.5");
@@ -258,7 +272,8 @@ public class ObjectTests
         using var play = new Play().Level();
         play.Do("press Trigger", "step");
         Assert.Equal(4, Count("Laser"));
-        play.Do("trigger ship, Laser Trigger", "collide ship, Laser Trigger", "wait 0.1");
+        play.Do("trigger ship, Laser Trigger", "collide ship, Laser Trigger", "trigger Crate, Laser Trigger", "wait 0.1");
+        play.Do("untrigger Crate, Laser Trigger", "step");
         Assert.Equal(Color.green, Play.Get<Light>("Trigger Light").color);
         Assert.True(Count("Shockwave(Clone)") >= 4);
         play.Do("press Trigger", "step");
@@ -308,6 +323,19 @@ public class ObjectTests
         Assert.False(Play.Get<ParticleEmitter>("Main Push Thruster").emit);
         play.Do("uncollide ship, Reinforced Door", "step", "collide ship, Reinforced Door", "step");
         Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void TheTouchControlsPushTheReinforcedDoorWhileItRestsOnTheGround()
+    {
+        using var play = new Play(true).Level();
+        play.Do("collide ship, Reinforced Door", "step", "press return", "step", "collide Reinforced Door, Ground");
+        play.Do("touch JoyDown stationary", "touch Activate stationary", "step 2");
+        Assert.Equal(100, Play.Object("Reinforced Door").rigidbody.mass);
+        play.Do("untouch JoyDown", "touch JoyUp stationary", "step 2");
+        Assert.Equal(100, Play.Object("Reinforced Door").rigidbody.mass);
+        play.Do("untouch Activate", "step 2");
+        Assert.Equal(100000, Play.Object("Reinforced Door").rigidbody.mass);
     }
 
     [Fact]
