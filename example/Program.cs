@@ -40,9 +40,10 @@ public class Host
 
     public bool Ended => Application.quit;
 
-    static GameObject Find(string name) => name == "ship"
-        ? GameObject.Find("Lander3 NEW") ?? GameObject.Find("Lander3 NEW Cargo")
-        : GameObject.Find(name);
+    /// <summary>The level's lander, found by name: its tag changes with the cargo it carries.</summary>
+    public static GameObject Ship => GameObject.Find("Lander3 NEW") ?? GameObject.Find("Lander3 NEW Cargo");
+
+    static GameObject Find(string name) => name == "ship" ? Ship : GameObject.Find(name);
 
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 

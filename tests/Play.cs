@@ -26,7 +26,7 @@ public sealed class Play : IDisposable
     public static int Scene => Application.loadedLevel;
     public static GameObject Object(string name) => GameObject.Find(name);
     public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
-    public static GameObject Ship => GameObject.Find("Lander3 NEW") ?? GameObject.Find("Lander3 NEW Cargo");
+    public static GameObject Ship => Host.Ship;
 
     /// <summary>From the splash through the menu into the first level of a mode, hovering on the main thruster.</summary>
     public Play Level(string mode = "Classic Lander", string button = "New Game")
