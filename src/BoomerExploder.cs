@@ -60,8 +60,6 @@ public class BoomerExploder : MonoBehaviour
 	
 	public void Boom()
 	{
-		bool tru = true;
-		
 		if(GameObject.Find("Lander3 NEW"))
 		{
 			// Every detonation adds 50 to the level score, even when the ship has already left.
@@ -77,7 +75,7 @@ public class BoomerExploder : MonoBehaviour
 		
 		// inTrigger is cleared by OnTriggerExit, so only a ship still inside after the countdown
 		// is destroyed.
-		if(inTrigger == tru)
+		if(inTrigger)
 		{
 			if(GameObject.Find("Lander3 NEW"))
 			{

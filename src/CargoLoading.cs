@@ -30,12 +30,10 @@ public class CargoLoading : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		var canShipMove = true;
-
 		// The loader slides while the ship is held still; once the ship can move, it stops.
 		if(!shipScript.shipCanMove)
 			transform.Translate(new Vector3(xDirection, yDirection, zDirection) * movementSpeed * Time.deltaTime);
-		else if(shipScript.shipCanMove == canShipMove)
+		else if(shipScript.shipCanMove)
 			transform.Translate(new Vector3(0, 0, 0) * 0 * Time.deltaTime);
 	}
 

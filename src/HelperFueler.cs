@@ -44,8 +44,7 @@ public PlayerControllerCargo shipScript2;
 		rigidbody.freezeRotation = false;
 		rigidbody.useGravity = true;
 	}
-	bool tick = true;
-	if (helperTicker.needsFuel == tick)
+	if (helperTicker.needsFuel)
 	{
 		// At the default burn speed of 1, 200 fuel lasts 200 seconds of refuelling.
 		fuelAmount -= fuelBurnSpeed * Time.deltaTime;
@@ -59,7 +58,6 @@ public PlayerControllerCargo shipScript2;
 	
 
 	public void OnTriggerStay (Collider trig) {
-	bool tickToggle = true;
 	rigidbody.isKinematic = false;
 	 if (trig.gameObject.tag == "Player" && !closeEnough && haveFuel == true)
     {
@@ -67,7 +65,7 @@ public PlayerControllerCargo shipScript2;
 	transform.position = Vector3.MoveTowards(transform.position, ship.transform.position, speed * Time.deltaTime);
 			// This burns fuel a second time in the same frame as Update while the ship stays in
 			// range. It only happens for the "Player" tag, not for "ShipLoaded".
-			if (helperTicker.needsFuel == tickToggle)
+			if (helperTicker.needsFuel)
 			{
 				fuelAmount -= fuelBurnSpeed * Time.deltaTime;
 				if(fuelAmount <= 0)

@@ -104,12 +104,11 @@ if (GameObject.Find("Lander3 NEW Cargo"))
 	/// 100, and the drone still has fuel.
 	/// </summary>
 	public void Assist () {
-	bool fuelCheck = true;
-		if (inTrigger == fuelCheck)
+		if (inTrigger)
 		{
 			if (GameObject.Find("Lander3 NEW"))
 			{
-			if (shipScript.fuelAmount < 100 && helperScript.haveFuel == fuelCheck)
+			if (shipScript.fuelAmount < 100 && helperScript.haveFuel)
 			{
 				shipScript.fueling = true;
 				explosion.emit =true;
@@ -119,7 +118,7 @@ if (GameObject.Find("Lander3 NEW Cargo"))
 			
 			if (GameObject.Find("Lander3 NEW Cargo"))
 			{
-			if (shipScript2.fuelAmount < 100 && helperScript.haveFuel == fuelCheck)
+			if (shipScript2.fuelAmount < 100 && helperScript.haveFuel)
 			{
 				shipScript2.fueling = true;
 				explosion.emit =true;

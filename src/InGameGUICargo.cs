@@ -131,10 +131,8 @@ public class InGameGUICargo : MonoBehaviour
 	//===UPDATE FUNCTION===
 	public virtual void Update () 
 	{
-		bool temp = true; // temporary boolean variable
-		
 		// Polled every frame; OutOfTime clears the flag, so this fires once per timeout.
-		if(menuOptionsScript.outOfTime == temp)
+		if(menuOptionsScript.outOfTime)
 		{
 			OutOfTime();
 		}

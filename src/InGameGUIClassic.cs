@@ -171,11 +171,8 @@ public class InGameGUIClassic : MonoBehaviour
 
     public virtual void Update()
     {
-        // This is simply true, so each comparison against it is a plain boolean test.
-        bool shouldNotContinue = true;
-
         // OutOfTime clears outOfTime, so this fires once per timeout.
-        if (menuOptionsScript.outOfTime == shouldNotContinue)
+        if (menuOptionsScript.outOfTime)
         {
             OutOfTime();
         }
@@ -203,7 +200,7 @@ public class InGameGUIClassic : MonoBehaviour
         {
             ((GUIText)fps.guiText).enabled = false;
         }
-        else if (menuOptionsScript.fps == shouldNotContinue)
+        else if (menuOptionsScript.fps)
         {
             ((GUIText)fps.guiText).enabled = true;
         }
@@ -217,7 +214,7 @@ public class InGameGUIClassic : MonoBehaviour
             ((GUIText)hullIntegrityWeakened).enabled = true;
             ((GUIText)hullIntegrityBoost).enabled = false;
         }
-        else if (shipScript.hitMagnitude == 1 && ((GUIText)hullIntegrityBoost).enabled == shouldNotContinue)
+        else if (shipScript.hitMagnitude == 1 && ((GUIText)hullIntegrityBoost).enabled)
         {
             ((GUIText)hullIntegrityWeakened).enabled = true;
             shipScript.hullIntegrityBoost = false;
@@ -238,18 +235,18 @@ public class InGameGUIClassic : MonoBehaviour
             ((GUIText)fuelBeingFueled).enabled = false;
         }
 
-        if (shipScript.detected == shouldNotContinue)
+        if (shipScript.detected)
         {
             ((GUIText)detected).enabled = true;
         }
-        else if (shipScript.detected != shouldNotContinue)
+        else if (!shipScript.detected)
         {
             ((GUIText)detected).enabled = false;
         }
 
         // The countdown runs in scaled time, so it stops while paused. The shown seconds are
         // rounded (4.6 shows "5"). Reaching 0 clears the ship's boost flag.
-        if (shipScript.hullIntegrityBoost == shouldNotContinue)
+        if (shipScript.hullIntegrityBoost)
         {
             hullTimer -= Time.deltaTime;
             if (!(hullTimer <= 0))
@@ -265,7 +262,7 @@ public class InGameGUIClassic : MonoBehaviour
             }
         }
 
-        if (shipScript.fuelEfficiencyBoost == shouldNotContinue)
+        if (shipScript.fuelEfficiencyBoost)
         {
             // Unlike hullTimer, this is left at its last non-positive value when the boost ends.
             fuelTimer -= Time.deltaTime;

@@ -64,11 +64,10 @@ public class PlayerControllerCargo : MonoBehaviour
 
     public virtual void Update()
     {
-        var active = true;
         if (haveSgn)
         {
             // The on-screen button flag is cleared after use, so one click toggles only once.
-            if ((Input.GetButtonDown("SGN") && gravity == active) || (menuOptionsScript.gravityClicked && gravity == active))
+            if ((Input.GetButtonDown("SGN") && gravity) || (menuOptionsScript.gravityClicked && gravity))
             {
                 menuOptionsScript.gravityClicked = false;
                 TurnGravityOff();
@@ -91,7 +90,7 @@ public class PlayerControllerCargo : MonoBehaviour
         }
         // Once the sgn meter is empty, gravity is forced back on, so the ship cannot stay in
         // anti-gravity mode without sgn; a freeze's own pause of gravity is left alone.
-        if (haveSgn != active && !gravity)
+        if (!haveSgn && !gravity)
         {
             TurnGravityOn();
         }

@@ -85,12 +85,11 @@ public class PlayerControllerClassic : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if ((haveSgn == isTrue))
+		if (haveSgn)
 		{
 			// The else keeps one press or click from turning gravity off and back on in the same
 			// frame; clearing gravityClicked makes each on-screen click count once.
-			if ((Input.GetButtonDown("SGN") && gravity == isTrue) || menuOptionsScript.gravityClicked && gravity == isTrue)
+			if ((Input.GetButtonDown("SGN") && gravity) || menuOptionsScript.gravityClicked && gravity)
 			{
 				menuOptionsScript.gravityClicked = false;
 				TurnGravityOff();
@@ -118,7 +117,7 @@ public class PlayerControllerClassic : MonoBehaviour
 		}
 		// Runs without SGN while gravity is off, so gravity can never stay off once sgnAmount hits
 		// zero; a freeze's own pause of gravity is left alone.
-		if (haveSgn != isTrue && !gravity)
+		if (!haveSgn && !gravity)
 		{
 			TurnGravityOn();
 		}
@@ -184,12 +183,8 @@ public class PlayerControllerClassic : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool isTrue = true;
-		if ((shipCanMove == isTrue))
+		if (shipCanMove)
 		{
-			if ((haveBoost == isTrue))
-			{
-			}
 			if (haveFuel)
 			{
 				if (Input.GetAxis("Horizontal") > 0 || menuOptionsScript.rightClicked)
