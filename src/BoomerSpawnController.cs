@@ -23,7 +23,6 @@ public class BoomerSpawnController : MonoBehaviour {
 		// The spawn points are captured once at Start. Children added to boomerSpawns later are
 		// never chosen.
 		boomerSpawnPoints = new Transform[boomerSpawns.childCount];
-		childIndex = 0;
 		foreach(Transform child in boomerSpawns) {
 			boomerSpawnPoints[childIndex] = child;
 			childIndex++;
@@ -57,6 +56,6 @@ public class BoomerSpawnController : MonoBehaviour {
 		// The integer Random.Range excludes its maximum, so three children give an index of 0, 1
 		// or 2. This needs at least one child, since with none index 0 is out of range.
 		int fireLocation = Random.Range(0,boomerSpawnPoints.Length);
-		GameObject missile = (GameObject)Instantiate(boomerPrefab, boomerSpawnPoints[fireLocation].position, boomerSpawnPoints[fireLocation].rotation);
+		Instantiate(boomerPrefab, boomerSpawnPoints[fireLocation].position, boomerSpawnPoints[fireLocation].rotation);
 	}
 }

@@ -505,7 +505,7 @@ public class InGameGUICargo : MonoBehaviour
 			}
 			else
 			{
-				PlayerPrefs.SetInt("playerTotalScoreImpossibleCargo", (int)levelScore);
+				PlayerPrefs.SetInt("playerTotalScoreImpossibleCargo", levelScore);
 			}
 			PlayerPrefs.Save();
 			totalScoreText.text = "total score - " + (PlayerPrefs.GetInt("playerTotalScoreImpossibleCargo"));

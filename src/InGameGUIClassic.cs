@@ -198,50 +198,50 @@ public class InGameGUIClassic : MonoBehaviour
 
         if (!menuOptionsScript.fps)
         {
-            ((GUIText)fps.guiText).enabled = false;
+            fps.guiText.enabled = false;
         }
         else if (menuOptionsScript.fps)
         {
-            ((GUIText)fps.guiText).enabled = true;
+            fps.guiText.enabled = true;
         }
 
         hullIntegrity.text = RuntimeServices.op_Addition("Hull Integrity: ", shipScript.hitMagnitude);
 
         // At exactly 1 the weakened warning replaces the boost text and ends a running boost.
         // Above 1 the warning is hidden, and below 1 neither text is touched.
-        if (shipScript.hitMagnitude == 1 && !((GUIText)hullIntegrityBoost).enabled)
+        if (shipScript.hitMagnitude == 1 && !hullIntegrityBoost.enabled)
         {
-            ((GUIText)hullIntegrityWeakened).enabled = true;
-            ((GUIText)hullIntegrityBoost).enabled = false;
+            hullIntegrityWeakened.enabled = true;
+            hullIntegrityBoost.enabled = false;
         }
-        else if (shipScript.hitMagnitude == 1 && ((GUIText)hullIntegrityBoost).enabled)
+        else if (shipScript.hitMagnitude == 1 && hullIntegrityBoost.enabled)
         {
-            ((GUIText)hullIntegrityWeakened).enabled = true;
+            hullIntegrityWeakened.enabled = true;
             shipScript.hullIntegrityBoost = false;
-            ((GUIText)hullIntegrityBoost).enabled = false;
+            hullIntegrityBoost.enabled = false;
             hullTimer = 0;
         }
         else if (!(shipScript.hitMagnitude <= 1))
         {
-            ((GUIText)hullIntegrityWeakened).enabled = false;
+            hullIntegrityWeakened.enabled = false;
         }
 
         if (shipScript.fueling)
         {
-            ((GUIText)fuelBeingFueled).enabled = true;
+            fuelBeingFueled.enabled = true;
         }
         else if (!shipScript.fueling)
         {
-            ((GUIText)fuelBeingFueled).enabled = false;
+            fuelBeingFueled.enabled = false;
         }
 
         if (shipScript.detected)
         {
-            ((GUIText)detected).enabled = true;
+            detected.enabled = true;
         }
         else if (!shipScript.detected)
         {
-            ((GUIText)detected).enabled = false;
+            detected.enabled = false;
         }
 
         // The countdown runs in scaled time, so it stops while paused. The shown seconds are
@@ -251,13 +251,13 @@ public class InGameGUIClassic : MonoBehaviour
             hullTimer -= Time.deltaTime;
             if (!(hullTimer <= 0))
             {
-                ((GUIText)hullIntegrityBoost).enabled = true;
+                hullIntegrityBoost.enabled = true;
                 hullIntegrityBoost.text = RuntimeServices.op_Addition("Hull Integrity Boost: ", hullTimer.ToString("F0"));
             }
             else
             {
                 shipScript.hullIntegrityBoost = false;
-                ((GUIText)hullIntegrityBoost).enabled = false;
+                hullIntegrityBoost.enabled = false;
                 hullTimer = 0;
             }
         }
@@ -268,13 +268,13 @@ public class InGameGUIClassic : MonoBehaviour
             fuelTimer -= Time.deltaTime;
             if (!(fuelTimer <= 0))
             {
-                ((GUIText)fuelEfficiencyBoost).enabled = true;
+                fuelEfficiencyBoost.enabled = true;
                 fuelEfficiencyBoost.text = RuntimeServices.op_Addition("Fuel Efficiency Boost: ", fuelTimer.ToString("F0"));
             }
             else
             {
                 shipScript.fuelEfficiencyBoost = false;
-                ((GUIText)fuelEfficiencyBoost).enabled = false;
+                fuelEfficiencyBoost.enabled = false;
             }
         }
     }
@@ -508,8 +508,7 @@ public class InGameGUIClassic : MonoBehaviour
             PlayerPrefs.SetInt("scoreIsNotZeroTimed", 1);
             Debug.Log("Won in Timed!");
             print("You won!");
-            AudioClip audioWin = (AudioClip) winClip;
-            audio.clip = audioWin;
+            audio.clip = winClip;
             audio.Play();
 
             PlayerPrefs.SetInt("playerLevelTimed", Application.loadedLevel + 1);
@@ -527,7 +526,7 @@ public class InGameGUIClassic : MonoBehaviour
             PlayerPrefs.Save();
 
             totalScoreText.text = RuntimeServices.op_Addition("total score - ", PlayerPrefs.GetInt("playerTotalScoreTimed"));
-            ((GUIText)totalScoreText).enabled = true;
+            totalScoreText.enabled = true;
             
             Time.timeScale = 0;
             guiMode = "Win";
@@ -537,8 +536,7 @@ public class InGameGUIClassic : MonoBehaviour
             PlayerPrefs.SetInt("scoreIsNotZeroImpossible", 1);
             Debug.Log("Won in Impossible Classic!");
             print("You won!");
-            AudioClip audioWin = (AudioClip) winClip;
-            audio.clip = audioWin;
+            audio.clip = winClip;
             audio.Play();
 
             PlayerPrefs.SetInt("playerLevelImpossibleClassic", Application.loadedLevel + 1);
@@ -553,7 +551,7 @@ public class InGameGUIClassic : MonoBehaviour
             PlayerPrefs.Save();
 
             totalScoreText.text = RuntimeServices.op_Addition("total score - ", PlayerPrefs.GetInt("playerTotalScoreImpossible"));
-            ((GUIText)totalScoreText).enabled = true;
+            totalScoreText.enabled = true;
 
             Time.timeScale = 0;
             guiMode = "Win";
@@ -562,8 +560,7 @@ public class InGameGUIClassic : MonoBehaviour
         {
             Debug.Log("Won not in Timed!");
             print("You won!");
-            AudioClip audioWin = (AudioClip) winClip;
-            audio.clip = audioWin;
+            audio.clip = winClip;
             audio.Play();
 
             PlayerPrefs.SetInt("playerLevel", Application.loadedLevel + 1);
@@ -578,7 +575,7 @@ public class InGameGUIClassic : MonoBehaviour
             PlayerPrefs.Save();
 
             totalScoreText.text = RuntimeServices.op_Addition("total score - ", PlayerPrefs.GetInt("playerTotalScore"));
-            ((GUIText)totalScoreText).enabled = true;
+            totalScoreText.enabled = true;
 
             Time.timeScale = 0;
             guiMode = "Win";
@@ -593,8 +590,7 @@ public class InGameGUIClassic : MonoBehaviour
     {
         print("before yield");
         yield return new WaitForSeconds(2);
-        AudioClip audioLose = (AudioClip) loseClip;
-        audio.clip = audioLose;
+        audio.clip = loseClip;
         audio.Play();
         print("after yield");
 
@@ -629,8 +625,7 @@ public class InGameGUIClassic : MonoBehaviour
     {
         print("before yield");
         yield return new WaitForSeconds(2);
-        AudioClip audioLose = (AudioClip) loseClip;
-        audio.clip = audioLose;
+        audio.clip = loseClip;
         audio.Play();
 
         print("after yield");
@@ -650,7 +645,7 @@ public class InGameGUIClassic : MonoBehaviour
         // Rect is a struct, so it is copied, edited and assigned back.
         Rect position = fuelMeter.pixelInset;
         position.width = newFuelMeterWidth;
-        Rect position1 = fuelMeter.pixelInset = position;
+        fuelMeter.pixelInset = position;
     }
 
     /// <summary>
@@ -672,6 +667,6 @@ public class InGameGUIClassic : MonoBehaviour
         float adrenalineMeterWidth = adrenalineMeterStartingWidth * (newAdrenalineAmount * 0.01f);
         Rect position = adrenalineMeter.pixelInset;
         position.width = adrenalineMeterWidth;
-        Rect position1 = adrenalineMeter.pixelInset = position;
+        adrenalineMeter.pixelInset = position;
     }
 }

@@ -109,10 +109,10 @@ public class LaserTrigger : MonoBehaviour
     /// </summary>
     public virtual void TurnOffLasers()
         {
-            ((ParticleEmitter)((Transform)myList[0]).GetComponent(typeof(ParticleEmitter))).emit = false;
-            ((ParticleEmitter)((Transform)myList[1]).GetComponent(typeof(ParticleEmitter))).emit = false;
-            ((ParticleEmitter)((Transform)myList[2]).GetComponent(typeof(ParticleEmitter))).emit = false;
-            ((ParticleEmitter)((Transform)myList[3]).GetComponent(typeof(ParticleEmitter))).emit = false;
+            ((ParticleEmitter)myList[0].GetComponent(typeof(ParticleEmitter))).emit = false;
+            ((ParticleEmitter)myList[1].GetComponent(typeof(ParticleEmitter))).emit = false;
+            ((ParticleEmitter)myList[2].GetComponent(typeof(ParticleEmitter))).emit = false;
+            ((ParticleEmitter)myList[3].GetComponent(typeof(ParticleEmitter))).emit = false;
             audio.PlayOneShot(triggerSound);
             // Disabling the collider and canTrigger keeps this from firing twice.
             gameObject.collider.enabled = false;

@@ -89,27 +89,27 @@ public class MenuOptions : MonoBehaviour
         GUI.skin = myGUI;
         if(androidToggle == true)
         {
-            (GameObject.Find("JoyUp").guiTexture as GUITexture).enabled = true;
-            (GameObject.Find("JoyDown").guiTexture as GUITexture).enabled = true;
-            (GameObject.Find("JoyLeft").guiTexture as GUITexture).enabled = true;
-            (GameObject.Find("JoyRight").guiTexture as GUITexture).enabled = true;
-            (GameObject.Find("Gravity").guiTexture as GUITexture).enabled = true;
-            (GameObject.Find("Activate").guiTexture as GUITexture).enabled = true;
-            (GameObject.Find("ZoomIn").guiTexture as GUITexture).enabled = true;
-            (GameObject.Find("ZoomOut").guiTexture as GUITexture).enabled = true;
+            GameObject.Find("JoyUp").guiTexture.enabled = true;
+            GameObject.Find("JoyDown").guiTexture.enabled = true;
+            GameObject.Find("JoyLeft").guiTexture.enabled = true;
+            GameObject.Find("JoyRight").guiTexture.enabled = true;
+            GameObject.Find("Gravity").guiTexture.enabled = true;
+            GameObject.Find("Activate").guiTexture.enabled = true;
+            GameObject.Find("ZoomIn").guiTexture.enabled = true;
+            GameObject.Find("ZoomOut").guiTexture.enabled = true;
         }
         else
         {
             if(!androidToggle)
             {
-                (GameObject.Find("JoyUp").guiTexture as GUITexture).enabled = false;
-                (GameObject.Find("JoyDown").guiTexture as GUITexture).enabled = false;
-                (GameObject.Find("JoyLeft").guiTexture as GUITexture).enabled = false;
-                (GameObject.Find("JoyRight").guiTexture as GUITexture).enabled = false;
-                (GameObject.Find("Gravity").guiTexture as GUITexture).enabled = false;
-                (GameObject.Find("Activate").guiTexture as GUITexture).enabled = false;
-                (GameObject.Find("ZoomIn").guiTexture as GUITexture).enabled = false;
-                (GameObject.Find("ZoomOut").guiTexture as GUITexture).enabled = false;
+                GameObject.Find("JoyUp").guiTexture.enabled = false;
+                GameObject.Find("JoyDown").guiTexture.enabled = false;
+                GameObject.Find("JoyLeft").guiTexture.enabled = false;
+                GameObject.Find("JoyRight").guiTexture.enabled = false;
+                GameObject.Find("Gravity").guiTexture.enabled = false;
+                GameObject.Find("Activate").guiTexture.enabled = false;
+                GameObject.Find("ZoomIn").guiTexture.enabled = false;
+                GameObject.Find("ZoomOut").guiTexture.enabled = false;
             }
         }
     }

@@ -217,7 +217,6 @@ public class PlayerControllerCargo : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision hitInfo)
     {
-        LandingPad land;
         // Any hit at or above hitMagnitude destroys the ship unless the other object is an enemy
         // or a helper. A landing pad only activates on a softer touch. Lasers and bullets below
         // explode at any speed.
@@ -230,8 +229,7 @@ public class PlayerControllerCargo : MonoBehaviour
         }
         else if (hitInfo.gameObject.tag == "LandingPad")
         {
-            land = null;
-            land = (LandingPad) hitInfo.gameObject.GetComponent("LandingPad");
+            LandingPad land = (LandingPad) hitInfo.gameObject.GetComponent("LandingPad");
             land.Activate();
         }
         if (hitInfo.gameObject.tag == "Lasers")
@@ -246,10 +244,9 @@ public class PlayerControllerCargo : MonoBehaviour
 
     public virtual void Explode()
     {
-        var randomExplosion = 0;
         // The int overload excludes the upper bound, so the index stays inside the array. The
         // array needs at least one prefab.
-        randomExplosion = Random.Range(0, shipExplossions.Length);
+        var randomExplosion = Random.Range(0, shipExplossions.Length);
         Instantiate(shipExplossions[randomExplosion], transform.position, transform.rotation);
         GUI.LoseCaller();
         Destroy(gameObject);
@@ -441,9 +438,5 @@ public class PlayerControllerCargo : MonoBehaviour
             fuelEfficiencyBoost = false;
             fuelBurnSpeed = currentBurnSpeed;
         }
-    }
-
-    public PlayerControllerCargo ()
-    {
     }
 }

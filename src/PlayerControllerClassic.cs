@@ -257,7 +257,6 @@ public class PlayerControllerClassic : MonoBehaviour
 	
 	public virtual void OnCollisionEnter(Collision hitInfo)
 	{
-		LandingPad gray;
 		// Hits at or above hitMagnitude explode the ship unless from an Enemy or Helper; softer
 		// hits on a LandingPad activate it.
 		if ((hitInfo.relativeVelocity.magnitude >= hitMagnitude) && hitInfo.gameObject.tag != "Enemy" && hitInfo.gameObject.tag != "Helper")
@@ -269,9 +268,8 @@ public class PlayerControllerClassic : MonoBehaviour
 		{
 			if ((hitInfo.gameObject.tag == "LandingPad"))
 			{
-				gray = null;
-				gray = (LandingPad)hitInfo.gameObject.GetComponent("LandingPad");
-				gray.Activate();
+				LandingPad landingPad = (LandingPad)hitInfo.gameObject.GetComponent("LandingPad");
+				landingPad.Activate();
 			}
 		}
 		// Lasers and bullets destroy the ship at any lower speed too.
@@ -283,11 +281,9 @@ public class PlayerControllerClassic : MonoBehaviour
 	
 	public virtual void Explode()
 	{
-		int index;
-		index = default(int);
 		// The int Range excludes its upper bound, so any prefab may be picked; the array must not
 		// be empty.
-		index = UnityEngine.Random.Range(0, shipExplossions.Length);
+		int index = UnityEngine.Random.Range(0, shipExplossions.Length);
 		Instantiate(shipExplossions[index], this.transform.position, this.transform.rotation);
 		GUI.LoseCaller();
 		Destroy(this.gameObject);

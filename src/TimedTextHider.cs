@@ -10,6 +10,6 @@ public class TimedTextHider : MonoBehaviour
     {
         // Waits in scaled time, so a pause delays the hide. The text is disabled, not destroyed.
         yield return new WaitForSeconds(3);
-        ((GUIText)gameObject.guiText).enabled = false;
+        gameObject.guiText.enabled = false;
     }
 }
