@@ -9,11 +9,11 @@ public class DelayedLevelLoader : MonoBehaviour
 		// Waits two seconds of scaled time, then loads scene index 1.
 		yield return new WaitForSeconds (2);
 		
-		Destroy();
+		LoadMainMenu();
 	}
 
 	
-	public virtual void Destroy()
+	public virtual void LoadMainMenu()
 	{
 		Application.LoadLevel(1);
 	}

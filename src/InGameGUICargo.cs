@@ -96,8 +96,8 @@ public class InGameGUICargo : MonoBehaviour
 		Transform fuelFueled = transform.Find("Being Fueled");
 		fuelBeingFueled = fuelFueled.guiText;
 		
-		Transform hearsay = transform.Find("Detected!");
-		detected = hearsay.guiText;
+		Transform detectedTran = transform.Find("Detected!");
+		detected = detectedTran.guiText;
 		
 		// load the mute toggle and set it to whatever it was saved to, to make sure that music playing options persist
 		if(PlayerPrefs.GetInt("mute") == 0)

@@ -101,8 +101,8 @@ public class InGameGUIClassic : MonoBehaviour
         Transform adrenalineTransform = SGNMeterObject.transform.Find("Neutralizer");
         adrenalineMeter = adrenalineTransform.guiTexture;
 
-        GameObject fuelMeterObject2 = GameObject.Find("FuelPercentage");
-        fuelText = fuelMeterObject2.guiText;
+        GameObject fuelPercentageObject = GameObject.Find("FuelPercentage");
+        fuelText = fuelPercentageObject.guiText;
 
         ship = GameObject.Find("Lander3 NEW");
         shipScript = ((PlayerControllerClassic) ship.GetComponent(typeof(PlayerControllerClassic)));

@@ -59,9 +59,9 @@ public class LaserTrigger : MonoBehaviour
         }
     }
 
-    public virtual void OnTriggerEnter(Collider lasers)
+    public virtual void OnTriggerEnter(Collider other)
     {
-        if (lasers.gameObject.tag == "Player" || lasers.gameObject.tag == "ShipLoaded" || lasers.gameObject.tag == "Pickup")
+        if (other.gameObject.tag == "Player" || other.gameObject.tag == "ShipLoaded" || other.gameObject.tag == "Pickup")
         {
                 objectsInside++;
                 canTrigger = true;
@@ -70,10 +70,10 @@ public class LaserTrigger : MonoBehaviour
 
     }
 
-    public virtual void OnTriggerExit(Collider lasers)
+    public virtual void OnTriggerExit(Collider other)
     {
         // Disarms only when the last qualifying object has left.
-        if ((lasers.gameObject.tag == "Player" || lasers.gameObject.tag == "ShipLoaded" || lasers.gameObject.tag == "Pickup") && --objectsInside == 0)
+        if ((other.gameObject.tag == "Player" || other.gameObject.tag == "ShipLoaded" || other.gameObject.tag == "Pickup") && --objectsInside == 0)
         {
                 canTrigger = false;
                 triggerLight.color = offColor;
@@ -85,9 +85,9 @@ public class LaserTrigger : MonoBehaviour
     /// A shockwave spawns at the first contact point on every physics step of contact, oriented
     /// along the contact normal.
     /// </summary>
-    public virtual void OnCollisionStay(Collision lasers)
+    public virtual void OnCollisionStay(Collision other)
     {
-        ContactPoint contact = lasers.contacts[0];
+        ContactPoint contact = other.contacts[0];
         Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
         Vector3 pos = contact.point;
         Instantiate(shockwaveTrigger, pos, rot);
