@@ -243,7 +243,7 @@ public class InGameGUICargo : MonoBehaviour
 		// and shows no menu.
 		if(guiMode == ("Paused"))
 		{
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, 225, 30), "Resume Game"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, btnWidth, 30), "Resume Game"))
 			{
 				Time.timeScale = 1;
 				guiMode ="InGame";
@@ -256,12 +256,12 @@ public class InGameGUICargo : MonoBehaviour
 				print("resuming :)");
 			}
 			
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, 225, 30), "Options"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, btnWidth, 30), "Options"))
 			{
 				guiMode ="Options";
 			}
 			
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20, 225, 30), "Quit To Main Menu"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20, btnWidth, 30), "Quit To Main Menu"))
 			{
 				Time.timeScale = 1;
 				// Build index 1 is the main menu. Leaving the level clears the timed and
@@ -283,7 +283,7 @@ public class InGameGUICargo : MonoBehaviour
 		
 		if(guiMode == ("Win"))
 		{
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, 225, 30), "Next Level"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, btnWidth, 30), "Next Level"))
 			{
 				Time.timeScale = 1;
 				// Advances to the next build index; the last level has no next scene to load.
@@ -292,7 +292,7 @@ public class InGameGUICargo : MonoBehaviour
 				print("next level :)");
 			}
 			
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, 225, 30), "Quit To Main Menu"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, btnWidth, 30), "Quit To Main Menu"))
 			{
 				Time.timeScale = 1;
 				Application.LoadLevel(1); // you have to hit the build settings box for the game to recognize this number and load the right scene, as well
@@ -322,7 +322,7 @@ public class InGameGUICargo : MonoBehaviour
 		
 		if(guiMode == ("Lose"))
 		{
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, 225, 30), "Retry"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, btnWidth, 30), "Retry"))
 			{
 				Time.timeScale = 1;
 				Application.LoadLevel(Application.loadedLevel); // you have to hit the build settings box for the game to recognize this number and load the right scene, as well
@@ -337,7 +337,7 @@ public class InGameGUICargo : MonoBehaviour
 				print("retrying :)");
 			}
 			
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, 225, 30), "Quit To Main Menu"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, btnWidth, 30), "Quit To Main Menu"))
 			{
 				Time.timeScale = 1;
 				Application.LoadLevel(1); // you have to hit the build settings box for the game to recognize this number and load the right scene, as well
@@ -358,7 +358,7 @@ public class InGameGUICargo : MonoBehaviour
 		// The impossible-mode lose menu offers only the main menu, with no retry, matching the
 		// progress wipe in Lose.
 		if(guiMode == ("LoseImpossible"))
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, 225, 30), "Quit To Main Menu"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, btnWidth, 30), "Quit To Main Menu"))
 			{
 				Time.timeScale = 1;
 				Application.LoadLevel(1); // you have to hit the build settings box for the game to recognize this number and load the right scene, as well
@@ -393,7 +393,7 @@ public class InGameGUICargo : MonoBehaviour
 
 		if(guiMode == ("Options"))
 		{
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, 225, 30), fpsButtonText))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 60, btnWidth, 30), fpsButtonText))
 				if(menuOptionsScript.fps == (false) && PlayerPrefs.GetInt("fps") == 0)
 				{
 					menuOptionsScript.fps = (true);
@@ -407,7 +407,7 @@ public class InGameGUICargo : MonoBehaviour
 					fpsButtonText = "Show FPS";
 				}
 
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, 225, 30), muteButtonText))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 - 20, btnWidth, 30), muteButtonText))
 				if(menuOptionsScript.muteToggle == (false) && PlayerPrefs.GetInt("mute") == 0)
 				{
 					menuOptionsScript.muteToggle = (true);
@@ -421,7 +421,7 @@ public class InGameGUICargo : MonoBehaviour
 					muteButtonText = "Mute Music";
 				}
 			
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20, 225, 30), "Back"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20, btnWidth, 30), "Back"))
 				guiMode ="Paused";
 			// Escape on the options menu returns to pause rather than closing it, so the player
 			// always goes back through the pause menu to resume.

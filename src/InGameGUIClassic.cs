@@ -280,9 +280,9 @@ public class InGameGUIClassic : MonoBehaviour
     }
 
     /// <summary>
-    /// Buttons are centred horizontally using btnWidth, but their width is fixed at 225, so the two
-    /// must match. Rows sit 60 and 20 above and 20 below screen centre, on a 40-pixel pitch. On an
-    /// 800-wide screen, x = 400 - 112 = 288 (integer division).
+    /// Buttons are btnWidth wide and centred horizontally. Rows sit 60 and 20 above and 20 below
+    /// screen centre, on a 40-pixel pitch. On an 800-wide screen, x = 400 - 112 = 288 (integer
+    /// division).
     /// </summary>
     public virtual void OnGUI()
     {
@@ -290,19 +290,19 @@ public class InGameGUIClassic : MonoBehaviour
 
         if (guiMode == "Paused")
         {
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, 225, 30), "Resume Game"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, btnWidth, 30), "Resume Game"))
             {
                 Time.timeScale = 1;
                 guiMode = "InGame";
                 print("resuming :)");
             }
 
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, 225, 30), "Options"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, btnWidth, 30), "Options"))
             {
                 guiMode = "Options";
             }
 
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) + 20, 225, 30), "Quit To Main Menu"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) + 20, btnWidth, 30), "Quit To Main Menu"))
             {
                 Time.timeScale = 1;
                 // LoadLevel takes effect at the end of the frame, so the flag clearing below still
@@ -331,7 +331,7 @@ public class InGameGUIClassic : MonoBehaviour
 
         if (guiMode == "Win")
         {
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, 225, 30), "Next Level"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, btnWidth, 30), "Next Level"))
             {
                 Time.timeScale = 1;
                 // The next level is simply the next scene index in the build.
@@ -340,7 +340,7 @@ public class InGameGUIClassic : MonoBehaviour
                 print("next level :)");
             }
 
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, 225, 30), "Quit To Main Menu"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, btnWidth, 30), "Quit To Main Menu"))
             {
                 Time.timeScale = 1;
                 Application.LoadLevel(1);
@@ -368,7 +368,7 @@ public class InGameGUIClassic : MonoBehaviour
 
         if (guiMode == "Lose")
         {
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, 225, 30), "Retry"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, btnWidth, 30), "Retry"))
             {
                 Time.timeScale = 1;
                 Application.LoadLevel(Application.loadedLevel);
@@ -383,7 +383,7 @@ public class InGameGUIClassic : MonoBehaviour
                 print("retrying :)");
             }
 
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, 225, 30), "Quit To Main Menu"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, btnWidth, 30), "Quit To Main Menu"))
             {
                 Time.timeScale = 1;
                 Application.LoadLevel(1);
@@ -404,7 +404,7 @@ public class InGameGUIClassic : MonoBehaviour
         // A loss in impossible mode offers no retry, only a way back to the menu.
         if (guiMode == "LoseImpossible")
         {
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, 225, 30), "Quit To Main Menu"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, btnWidth, 30), "Quit To Main Menu"))
             {
                 Time.timeScale = 1;
                 Application.LoadLevel(1);
@@ -440,7 +440,7 @@ public class InGameGUIClassic : MonoBehaviour
 
         if (guiMode == "Options")
         {
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, 225, 30), fpsButtonText))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 60, btnWidth, 30), fpsButtonText))
             {
                 // The toggle only flips when the runtime flag and the saved pref agree. If they
                 // differ, a click does nothing.
@@ -458,7 +458,7 @@ public class InGameGUIClassic : MonoBehaviour
                 }
             }
 
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, 225, 30), muteButtonText))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) - 20, btnWidth, 30), muteButtonText))
             {
                 if (!menuOptionsScript.muteToggle && PlayerPrefs.GetInt("mute") == 0)
                 {
@@ -474,7 +474,7 @@ public class InGameGUIClassic : MonoBehaviour
                 }
             }
 
-            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) + 20, 225, 30), "Back"))
+            if (GUI.Button(new Rect((Screen.width / 2) - (btnWidth / 2), (Screen.height / 2) + 20, btnWidth, 30), "Back"))
             {
                 guiMode = "Paused";
             }

@@ -125,10 +125,10 @@ public class MainMenuGUI: MonoBehaviour
 			sgn.enabled = true;
 			zoom.enabled=true;
 			credits.enabled = false;
-		if( GUI.Button(new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), "Classic Lander")){
+		if( GUI.Button(new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), "Classic Lander")){
 					guiMode = "ClassicLander";
 						}
-		if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,225,30),"Cargo Lander")){
+		if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,btnWidth,30),"Cargo Lander")){
 					guiMode = "CargoLander";
 						}
 		
@@ -138,22 +138,22 @@ public class MainMenuGUI: MonoBehaviour
 		{
 			// btnWidth/2 - 240 = -128, so x = width/2 + 128. That is a right column 15 px past the
 			// centre column's right edge at width/2 + 113.
-			if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-60,225,30),"Classic Timed"))
+			if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-60,btnWidth,30),"Classic Timed"))
 			{
 				guiMode = "ClassicLanderTimed";
 			}
 		}//show classic timed button when classicMode == 1 and show locked button else
-		else if(GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-60,225,30),"Locked"))
+		else if(GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-60,btnWidth,30),"Locked"))
 		{}						
 						
 		if (PlayerPrefs.GetInt("cargoMode") == 1)
 		{
-			 if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-20,225,30),"Cargo Timed"))
+			 if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-20,btnWidth,30),"Cargo Timed"))
 			{
 				guiMode = "CargoLanderTimed";
 			}
 		}//show cargo timed button when cargoMode == 1 and show locked button else
-		else if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-20,225,30),"Locked"))
+		else if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2-240),Screen.height/2-20,btnWidth,30),"Locked"))
 		{}
 			
 						
@@ -161,36 +161,36 @@ public class MainMenuGUI: MonoBehaviour
 		{
 			// btnWidth/2 + 240 = 352, so x = width/2 - 352. This left column ends at width/2 -
 			// 127, 15 px short of the centre column.
-			if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-60,225,30),"Classic Impossible"))
+			if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-60,btnWidth,30),"Classic Impossible"))
 			{
 				guiMode = "ClassicLanderImpossible";
 			}
 		}//show classic impossible button when classicMode == 1 and show locked button else
-		else if(GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-60,225,30),"Locked"))
+		else if(GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-60,btnWidth,30),"Locked"))
 		{}						
 						
 		if (PlayerPrefs.GetInt("cargoMode") == 1)
 		{
-			 if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-20,225,30),"Cargo Impossible"))
+			 if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-20,btnWidth,30),"Cargo Impossible"))
 			{
 				guiMode = "CargoLanderImpossible";
 			}
 		}//show cargo impossible button when cargoMode == 1 and show locked button else
-		else if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-20,225,30),"Locked"))
+		else if (GUI.Button(new Rect(Screen.width/2-(btnWidth/2+240),Screen.height/2-20,btnWidth,30),"Locked"))
 		{}
 		
-	  	if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 100,225, 30), "Exit Game"))
+	  	if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 100,btnWidth, 30), "Exit Game"))
 	  	{
 		  print("quitting game ToT");
 		  	// Application.Quit has no effect in the editor, so only the log line shows there.
 		  	Application.Quit();
 	  	}    
-						if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Options"))
+						if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Options"))
 	  	{
 		  	
 					 	guiMode = "Options";
 	  	}
-					if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 60,225,30), "Credits"))
+					if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 60,btnWidth,30), "Credits"))
 	  	{
 					 	guiMode = "Credits";
 	  	}
@@ -213,7 +213,7 @@ public class MainMenuGUI: MonoBehaviour
 		GUI.Box(new Rect(Screen.width/2 - btnWidth/2 - 165, Screen.height/2 - 40, 550, 260),"Atlantean Twilight: Kevin MacLeod (incompetech.com)\n Awaiting Return: Kevin MacLeod (incompetech.com)\n Eternal Hope: Kevin MacLeod (incompetech.com)\n Lightless Dawn: Kevin MacLeod (incompetech.com)\n Private Reflection: Kevin MacLeod (incompetech.com)\nSad Trio: Kevin MacLeod (incompetech.com)\n Soporific: Kevin MacLeod (incompetech.com)\n Sovereign Quarter: Kevin MacLeod (incompetech.com)\n Symbiosis: Kevin MacLeod (incompetech.com)\n Time Passes: Kevin MacLeod (incompetech.com)\n Wounded: Kevin MacLeod (incompetech.com)");
 		
 		
-			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2 , Screen.height/2 + 220,225,30), "Back"))
+			if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2 , Screen.height/2 + 220,btnWidth,30), "Back"))
 			{
 		    print("quitting to menu ToT");
 						credits.enabled = false;
@@ -231,7 +231,7 @@ public class MainMenuGUI: MonoBehaviour
 		if (guiMode == "ClassicLander")
 		{
 						classicLander.enabled = true;
-			if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), "New Game"))
+			if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), "New Game"))
 	  	{
 			// Level and score are cleared first, then the level is set to 1, so Continue becomes
 			// available after the first New Game.
@@ -244,14 +244,14 @@ public class MainMenuGUI: MonoBehaviour
 			print("Starting new game :)");
 	  	}   if(PlayerPrefs.HasKey("playerLevel"))
 				{
-					if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,225,30),"Continue Game"))
+					if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,btnWidth,30),"Continue Game"))
 					{
 	  // The stored level is passed straight to LoadLevel, so it is read as a build scene index.
 	  Application.LoadLevel(PlayerPrefs.GetInt("playerLevel"));					
 			print("Continue game :*");
 					}
 				}  
-							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Back"))
+							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Back"))
 							{
 		  print("quitting to menu ToT");
 			classicLander.enabled = false;					
@@ -261,7 +261,7 @@ public class MainMenuGUI: MonoBehaviour
 		if (guiMode == "CargoLander")
 		{
 						cargoLander.enabled = true;
-			if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), "New Game"))
+			if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), "New Game"))
 	  	{
 			PlayerPrefs.DeleteKey("playerLevelCargo");
 			PlayerPrefs.DeleteKey("playerTotalScoreCargo");
@@ -274,7 +274,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Starting new game :)");
 	  	  } if (PlayerPrefs.HasKey("playerLevelCargo"))
 					{
-						if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,225,30),"Continue Game"))
+						if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,btnWidth,30),"Continue Game"))
 					{
 		  
 		  Application.LoadLevel(PlayerPrefs.GetInt("playerLevelCargo"));
@@ -282,7 +282,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Continue game :*");
 					}
 				}
-				   if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Back"))
+				   if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Back"))
 				   {
 		  print("quitting to menu ToT");
 			cargoLander.enabled = false;
@@ -294,7 +294,7 @@ public class MainMenuGUI: MonoBehaviour
 						classicLanderTimed.enabled = true;
 						classicLanderTimedTotalScore.enabled = true;
 						classicLanderTimedCurentTotalScore.enabled = true;
-		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), "New Game"))
+		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), "New Game"))
 	  	{
 				menuOptionsScript.levelTimerText.enabled = true;
 				Debug.Log("In Timed!");
@@ -321,7 +321,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Starting new game :)");
 	  	}   if(PlayerPrefs.HasKey("playerLevelTimed"))
 				{
-					if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,225,30),"Continue Game"))
+					if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,btnWidth,30),"Continue Game"))
 					{
 				menuOptionsScript.levelTimerText.enabled = true;
 				Debug.Log("In Timed!");
@@ -330,7 +330,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Continue game :*");
 					}
 				}  
-							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Back"))
+							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Back"))
 					{
 					 	// Back undoes what New and Continue set: the timer is hidden and the timed
 					 	// flag is cleared.
@@ -349,7 +349,7 @@ public class MainMenuGUI: MonoBehaviour
 						cargoLanderTimed.enabled = true;
 						cargoLanderTimedTotalScore.enabled = true;
 						cargoLanderTimedCurentTotalScore.enabled = true;
-		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), "New Game"))
+		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), "New Game"))
 	  	{
 				menuOptionsScript.levelTimerText.enabled = true;
 				Debug.Log("In Timed Cargo!");
@@ -374,7 +374,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Starting new game :)");
 	  	} if (PlayerPrefs.HasKey("playerLevelTimedCargo"))
 					{
-						if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,225,30),"Continue Game"))
+						if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,btnWidth,30),"Continue Game"))
 					{
 				menuOptionsScript.levelTimerText.enabled = true;
 				Debug.Log("In Timed Cargo!");
@@ -385,7 +385,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Continue game :*");
 					}
 				}
-				   if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Back"))
+				   if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Back"))
 						{
 		  		 menuOptionsScript.levelTimerText.enabled = false;
 				Debug.Log("Not in Timed Cargo!");
@@ -402,7 +402,7 @@ public class MainMenuGUI: MonoBehaviour
 						classicLanderImpossible.enabled = true;
 						classicLanderImpossibleTotalScore.enabled = true;
 						classicLanderImpossibleCurentTotalScore.enabled = true;
-		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), "New Game"))
+		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), "New Game"))
 	  	{
 				// Impossible modes set only their flag and leave the timer text hidden.
 				Debug.Log("In Classic Impossible!");
@@ -424,7 +424,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Starting new game :)");
 	  	}   if(PlayerPrefs.HasKey("playerLevelImpossibleClassic"))
 				{
-					if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,225,30),"Continue Game"))
+					if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,btnWidth,30),"Continue Game"))
 					{
 				Debug.Log("In Classic Impossible!");
 						PlayerPrefs.SetInt("inImpossibleClassic", 1);
@@ -432,7 +432,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Continue game :*");
 					}
 				}  
-							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Back"))
+							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Back"))
 					{
 					 	
 				Debug.Log("Not in Impossible!");
@@ -449,7 +449,7 @@ public class MainMenuGUI: MonoBehaviour
 						cargoLanderImpossible.enabled = true;
 						cargoLanderImpossibleTotalScore.enabled = true;
 						cargoLanderImpossibleCurentTotalScore.enabled = true;
-		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), "New Game"))
+		if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), "New Game"))
 	  	{
 				
 				Debug.Log("In Cargo Impossible!");
@@ -472,7 +472,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Starting new game :)");
 	  	} if (PlayerPrefs.HasKey("playerLevelImpossibleCargo"))
 					{
-						if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,225,30),"Continue Game"))
+						if (GUI.Button(new Rect(Screen.width/2-btnWidth/2,Screen.height/2-20,btnWidth,30),"Continue Game"))
 					{
 				
 				Debug.Log("In Cargo Impossible!");
@@ -481,7 +481,7 @@ public class MainMenuGUI: MonoBehaviour
 			print("Continue game :*");
 					}
 				}
-				   if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Back"))
+				   if(GUI.Button(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Back"))
 						{
 		  	 
 				Debug.Log("Not in Impossible Cargo!");
@@ -495,7 +495,7 @@ public class MainMenuGUI: MonoBehaviour
 		}
 		if (guiMode == "Options")
 		{
-		 if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,225,30), fpsButtonText))
+		 if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 60,btnWidth,30), fpsButtonText))
 	  {
 	  // A click toggles only when the in-memory flag and the stored key agree. If they differ, the
 	  // click changes nothing.
@@ -512,7 +512,7 @@ public class MainMenuGUI: MonoBehaviour
 	  fpsButtonText = "Show FPS";
 	  }
 	  }
-								if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 20,225,30), muteButtonText))
+								if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2,Screen.height/2 - 20,btnWidth,30), muteButtonText))
 	  {
 	  // Same agreement rule as the FPS toggle: a mismatch between muteToggle and the stored key
 	  // makes the click do nothing.
@@ -531,11 +531,11 @@ public class MainMenuGUI: MonoBehaviour
 	  }
 							// Reset never clears data directly. It only opens the confirmation
 							// screen.
-							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,225,30), "Reset"))
+							if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 20,btnWidth,30), "Reset"))
 					{																
 						 	guiMode = "areYouSurePrefs";
 					}
-						if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 60,225,30), "Back"))
+						if(GUI.Button (new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 60,btnWidth,30), "Back"))
 					{								 	
 						guiMode = "Menu";
 					}
@@ -564,7 +564,7 @@ public class MainMenuGUI: MonoBehaviour
 						// x = width/2 - 97 with width 200 centres the box, since btnWidth - 25 =
 						// 200.
 						GUI.Box(new Rect(Screen.width/2 - (btnWidth/2 - 15), Screen.height/2 - 30, btnWidth - 25, 30),"Are you sure?");
-						GUI.Box(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 60, 225, 90),"This will clear: \nAll Saves\nAll Score\nAll Preferences");
+						GUI.Box(new Rect(Screen.width/2 - btnWidth/2, Screen.height/2 + 60, btnWidth, 90),"This will clear: \nAll Saves\nAll Score\nAll Preferences");
 		}
 	}
 }

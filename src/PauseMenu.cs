@@ -25,8 +25,8 @@ public class PauseMenu : MonoBehaviour {
 	public virtual void OnGUI () 
 	{
 		GUI.skin = myGUI;
-		// Centred horizontally using btnWidth, while the rectangle itself is fixed at 225 wide.
-		if(guiMode == "Paused" && GUI.Button(new Rect(Screen.width / 2 - btnWidth / 2, Screen.height / 2 - 100, 225, 30), "Quit To Main Menu"))
+		// A btnWidth-wide button, centred horizontally.
+		if(guiMode == "Paused" && GUI.Button(new Rect(Screen.width / 2 - btnWidth / 2, Screen.height / 2 - 100, btnWidth, 30), "Quit To Main Menu"))
 		{
 			// Restoring timeScale before loading keeps the next scene from starting frozen.
 			Time.timeScale = 1;
