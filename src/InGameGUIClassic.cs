@@ -194,7 +194,7 @@ public class InGameGUIClassic : MonoBehaviour
 
         // This is rewritten every frame from the newFuelAmount field and rounded to whole percent:
         // 42.6 shows "43%". It replaces whatever UpdateFuelMeterPercentage set.
-        fuelText.text = RuntimeServices.op_Addition(newFuelAmount.ToString("F0"), "%");
+        fuelText.text = newFuelAmount.ToString("F0") + "%";
 
         if (!menuOptionsScript.fps)
         {
@@ -205,7 +205,7 @@ public class InGameGUIClassic : MonoBehaviour
             fps.guiText.enabled = true;
         }
 
-        hullIntegrity.text = RuntimeServices.op_Addition("Hull Integrity: ", shipScript.hitMagnitude);
+        hullIntegrity.text = "Hull Integrity: " + shipScript.hitMagnitude;
 
         // At exactly 1 the weakened warning replaces the boost text and ends a running boost.
         // Above 1 the warning is hidden, and below 1 neither text is touched.
@@ -252,7 +252,7 @@ public class InGameGUIClassic : MonoBehaviour
             if (!(hullTimer <= 0))
             {
                 hullIntegrityBoost.enabled = true;
-                hullIntegrityBoost.text = RuntimeServices.op_Addition("Hull Integrity Boost: ", hullTimer.ToString("F0"));
+                hullIntegrityBoost.text = "Hull Integrity Boost: " + hullTimer.ToString("F0");
             }
             else
             {
@@ -269,7 +269,7 @@ public class InGameGUIClassic : MonoBehaviour
             if (!(fuelTimer <= 0))
             {
                 fuelEfficiencyBoost.enabled = true;
-                fuelEfficiencyBoost.text = RuntimeServices.op_Addition("Fuel Efficiency Boost: ", fuelTimer.ToString("F0"));
+                fuelEfficiencyBoost.text = "Fuel Efficiency Boost: " + fuelTimer.ToString("F0");
             }
             else
             {
@@ -488,7 +488,7 @@ public class InGameGUIClassic : MonoBehaviour
     public virtual void LZActivated()
     {
         levelScore += 500;
-        scoreText.text = RuntimeServices.op_Addition("score - ", levelScore);
+        scoreText.text = "score - " + levelScore;
         numActivated++;
         if (numActivated == totalLZ)
         {
@@ -525,7 +525,7 @@ public class InGameGUIClassic : MonoBehaviour
             // This writes to disk before pausing, so a quit from the win screen keeps the score.
             PlayerPrefs.Save();
 
-            totalScoreText.text = RuntimeServices.op_Addition("total score - ", PlayerPrefs.GetInt("playerTotalScoreTimed"));
+            totalScoreText.text = "total score - " + PlayerPrefs.GetInt("playerTotalScoreTimed");
             totalScoreText.enabled = true;
             
             Time.timeScale = 0;
@@ -550,7 +550,7 @@ public class InGameGUIClassic : MonoBehaviour
             }
             PlayerPrefs.Save();
 
-            totalScoreText.text = RuntimeServices.op_Addition("total score - ", PlayerPrefs.GetInt("playerTotalScoreImpossible"));
+            totalScoreText.text = "total score - " + PlayerPrefs.GetInt("playerTotalScoreImpossible");
             totalScoreText.enabled = true;
 
             Time.timeScale = 0;
@@ -574,7 +574,7 @@ public class InGameGUIClassic : MonoBehaviour
             }
             PlayerPrefs.Save();
 
-            totalScoreText.text = RuntimeServices.op_Addition("total score - ", PlayerPrefs.GetInt("playerTotalScore"));
+            totalScoreText.text = "total score - " + PlayerPrefs.GetInt("playerTotalScore");
             totalScoreText.enabled = true;
 
             Time.timeScale = 0;

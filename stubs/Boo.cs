@@ -1,6 +1,6 @@
 // Stand-in for the Boo and UnityScript runtimes that Unity 4 ships beside UnityEngine: only
-// RuntimeServices.op_Addition and Coerce, which the converted scripts call, and the namespace
-// UnityScript.Lang that InGameGUIClassic imports.
+// RuntimeServices.Coerce, which the converted scripts call, and the namespace UnityScript.Lang
+// that InGameGUIClassic imports.
 using System;
 using System.Globalization;
 
@@ -8,9 +8,6 @@ namespace Boo.Lang.Runtime
 {
     public static class RuntimeServices
     {
-        /// <summary>Boo's + with a string on the left: the right side joins as text.</summary>
-        public static string op_Addition(string lhs, object rhs) => lhs + Convert.ToString(rhs, CultureInfo.InvariantCulture);
-
         /// <summary>Boo's conversion of a value to another type.</summary>
         public static object Coerce(object value, Type toType)
         {
