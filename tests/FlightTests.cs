@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10-J18 and the in-level parts of J5 and J6: flying, landing, crashing, pausing, anti-gravity,
-/// the HUD and the cargo run, then the rules they rest on.</summary>
+/// <summary>Flying, landing, crashing, pausing, anti-gravity, the HUD, the cargo run and the in-level parts
+/// of the timed and impossible modes, then the rules they rest on.</summary>
 public class FlightTests
 {
     static PlayerControllerClassic Classic => Play.Ship.GetComponent<PlayerControllerClassic>();

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1-J9: the splash, the main menu, progress, options, music and the one MenuOptions.</summary>
+/// <summary>The splash, the main menu, progress, options, music and the one MenuOptions.</summary>
 public class MenuTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J19-J38: pickups, mines and drones, the fuel drone and the level objects, then the rules they rest on.</summary>
+/// <summary>Pickups, mines and drones, the fuel drone and the level objects, then the rules they rest on.</summary>
 public class ObjectTests
 {
     static PlayerControllerClassic Ship => Play.Ship.GetComponent<PlayerControllerClassic>();
